@@ -224,7 +224,7 @@ public class characterClass : MonoBehaviour, ITouchable {
                 basePosition = touchLocation;//new base for going back
 
                 AudioSource[] sources = tempObject.GetComponents<AudioSource>();
-                lastSound = sources[Random.Range(0,sources.Length-1)];//randomized sounds
+                lastSound = sources[Random.Range(0,sources.Length)];//randomized sounds
                 lastSound.Play();
             }
             else {
