@@ -104,4 +104,82 @@ public class CharacterTests : Room {
 		Assert.Equal(new Vector3(3, 4), Position(character));
 		Assert.Same(gameGroup.transform, character.transform.parent);
 	}
+
+	[Fact]
+	public void XrayShowsThePositionsRadiographyWhichSpawnsItsCopy() {
+		radioMachineClass machine = Add<radioMachineClass>("radioMachine", 0, 2, 40, null, 2, 2);
+		Make("frame", 0, 2, 5, machine.gameObject);
+		machine.screenTarget = new GameObject("screen");
+		spawnOnTouchClass radiography = Add<spawnOnTouchClass>("radiography", 5, 2, 60, machine.screenTarget);
+		radiography.gameObject.AddComponent<AudioSource>();
+		machine.possibleSprites = new[] { new Sprite(), new Sprite(), new Sprite() };
+		machine.smallerSprites = new[] { new Sprite(), new Sprite(), new Sprite() };
+		radioMovingClass up = Add<radioMovingClass>("up", -5, 4), down = Add<radioMovingClass>("down", -5, 2);
+		up.radioMachineScript = down.radioMachineScript = machine;
+		up.direction = 1;
+		down.direction = -1;
+		Tap(-5, 4);
+		Wait(0.5f);
+		Assert.Equal(1.34f, machine.screenTarget.transform.localPosition.y, 3);
+		Assert.False(radiography.gameObject.activeSelf);
+		DropAt(0, 2);
+		Host.Frame(0.02f);
+		Assert.Same(machine.possibleSprites[1], radiography.GetComponent<SpriteRenderer>().sprite);
+		Tap(5, 3.34f);
+		Assert.Same(machine.smallerSprites[1], GameObject.Find("New Game Object").GetComponent<SpriteRenderer>().sprite);
+		foreach (float[] taps in new[] { new float[] { 4, 4, 4, 2.62f }, new float[] { 2, 2, 2, 2, 2, 0 } }) {
+			for (int i = 0; i < taps.Length - 1; i++)
+				Tap(-5, taps[i]);
+			Wait(0.5f);
+			Assert.Equal(taps[^1], machine.screenTarget.transform.localPosition.y, 3);
+		}
+	}
+
+	[Fact]
+	public void MriScansTheCharacterThenLetsItGo() {
+		GameObject mri = Make("mriMachine", 0, 2, 40, null, 3, 3);
+		GameObject lights = new GameObject("lights");
+		lights.transform.parent = mri.transform;
+		GameObject[] lamps = new GameObject[7];
+		for (int i = 0; i < 7; i++)
+			lamps[i] = Make("lamp" + i, 0, 5, 5, lights);
+		mri.AddComponent<mriAnimClass>();
+		AudioSource sound = mri.GetComponent<AudioSource>();
+		DropAt(0, 2);
+		Assert.False(character.GetComponent<BoxCollider2D>().enabled);
+		Wait(2);
+		Assert.True(sound.isPlaying && sound.loop && lamps[2].activeSelf && !lamps[3].activeSelf);
+		Wait(5);
+		Assert.True(!sound.isPlaying && lamps[6].activeSelf);
+		Assert.Equal(-1.4f, Position(character).y, 3);
+		Drag(0.53f, -1.4f, 4, -1);
+		Assert.Same(floor.transform, character.transform.parent);
+	}
+
+	[Fact]
+	public void SeesawRocksOnlyWhileBothSeatsHoldSomeone() {
+		seesawClass seesaw = Add<seesawClass>("seesaw", 0, 2, 30, null, 6, 1);
+		Make("chairPlank", -2, 2, 40, seesaw.gameObject);
+		Make("chairPlank", 2, 2, 40, seesaw.gameObject);
+		DropAt(-2, 2);
+		Wait(0.5f);
+		Assert.Equal(0, seesaw.transform.rotation.z);
+		Assert.False(seesaw.GetComponent<AudioSource>().isPlaying);
+		Character(4, -2);
+		Drag(4, -2, 2, 3);
+		Wait(0.5f);
+		Assert.NotEqual(0, seesaw.transform.rotation.z);
+		Assert.True(seesaw.GetComponent<AudioSource>().isPlaying);
+	}
+
+	[Fact]
+	public void SwingSwaysWhileSomeoneSits() {
+		GameObject swing = new GameObject("swing");
+		Add<altalenaClass>("altalenaSit", 0, 2, 40, swing);
+		Wait(0.5f);
+		Assert.Equal(0, swing.transform.rotation.z);
+		DropAt(0, 2);
+		Wait(0.5f);
+		Assert.NotEqual(0, swing.transform.rotation.z);
+	}
 }

@@ -11,6 +11,7 @@ public abstract class Room {
 	protected readonly GameObject gameGroup, floor;
 	protected readonly AudioSource eating;
 	protected readonly Text log;
+	protected readonly Logs logs;
 
 	protected Room() {
 		Host.Reset();
@@ -18,11 +19,12 @@ public abstract class Room {
 		new GameObject("touchController").AddComponent<touchController>();
 		eating = new GameObject("globalScript").AddComponent<AudioSource>();
 		eating.gameObject.AddComponent<globalScript>();
-		Logs logs = new GameObject("Logs").AddComponent<Logs>();
+		logs = new GameObject("Logs").AddComponent<Logs>();
 		log = logs.logText = logs.gameObject.AddComponent<Text>();
 		gameGroup = new GameObject("GameGroup");
 		floor = Make("floorGroup", 0, -2.5f, 0, gameGroup, 17.8f, 5);
 		Host.Frame(0.02f);
+		logs.ClearLogs();
 	}
 
 	// A sprite of width by height with its collider and a sound.
