@@ -29,24 +29,24 @@ public class CharacterTests : Room {
 	}
 
 	[Theory]
-	[InlineData("floorGroup", 40, 0, "floorGroup", false, 30, 2.9f)]
-	[InlineData("floorGroupTop", 80, 0, "floorGroupTop", false, 81, 2.9f)]
-	[InlineData("platform", 40, 0, "characterGroup", false, 102, -2)]
-	[InlineData("slide", 40, 0, null, true, 30, 2)]
-	[InlineData("chair", 40, 0, "chair", true, 41, 2.9f)]
-	[InlineData("salvagente", 40, 2, null, true, 41, 2.9f)]
-	[InlineData("rocketMachine", 40, 0, "rocketMachine", true, 30, 3.21f)]
-	[InlineData("mriMachine", 40, 1, "mriMachine", true, 30, -0.88f)]
-	[InlineData("radioMachine", 40, 1, "radioMachine", true, 30, 2.85f)]
-	[InlineData("chairPlank", 40, 0, "chairPlank", true, 30, 3)]
-	[InlineData("altalenaSit", 40, 0, "altalenaSit", true, 41, 3)]
-	[InlineData("walker", 40, 1, "walker", false, 4, 3.21f)]
-	[InlineData("chairMusic", 40, 0, null, true, 30, 2.9f)]
-	[InlineData("fridgeDoor", 40, 0, "characterGroup", false, 50, -2)]
-	[InlineData("chair", 40, 1, "characterGroup", false, 50, -2)]
-	[InlineData("bin", 40, 0, "GameGroup", false, 120, 3)]
-	public void EachDropTargetSetsParentSpriteOrderAndTween(string name, int order, int children, string parent, bool sits, int sortingOrder, float y) {
-		GameObject target = Make(name, 0, 2, order, null, 2, 2);
+	[InlineData("floorGroup", 40, 0, "floorGroup", false, 30, 2.9f, 40)]
+	[InlineData("floorGroupTop", 80, 0, "floorGroupTop", false, 81, 2.9f, 80)]
+	[InlineData("platform", 40, 0, "characterGroup", false, 102, -2, 40)]
+	[InlineData("slide", 40, 0, null, true, 30, 1.5f, 40)]
+	[InlineData("chair", 40, 0, "chair", true, 41, 2.9f, 40)]
+	[InlineData("salvagente", 40, 2, null, true, 41, 2.9f, 40)]
+	[InlineData("rocketMachine", 40, 0, "rocketMachine", true, 30, 2.71f, 31)]
+	[InlineData("mriMachine", 40, 1, "mriMachine", true, 30, -1.38f, 31)]
+	[InlineData("radioMachine", 40, 1, "radioMachine", true, 30, 2.35f, 31)]
+	[InlineData("chairPlank", 40, 0, "chairPlank", true, 30, 2.5f, 40)]
+	[InlineData("altalenaSit", 40, 0, "altalenaSit", true, 41, 3, 40)]
+	[InlineData("walker", 40, 1, "walker", false, 4, 2.71f, 40)]
+	[InlineData("chairMusic", 40, 0, null, true, 30, 2.9f, 40)]
+	[InlineData("fridgeDoor", 40, 0, "characterGroup", false, 50, -2, 40)]
+	[InlineData("chair", 40, 1, "characterGroup", false, 50, -2, 40)]
+	[InlineData("bin", 40, 0, "GameGroup", false, 120, 3, 40)]
+	public void EachDropTargetSetsParentSpriteOrderAndTween(string name, int order, int children, string parent, bool sits, int sortingOrder, float y, int orderAfter) {
+		GameObject target = Make(name, 0.5f, 1.5f, order, null, 2, 2);
 		target.AddComponent<AudioSource>();
 		for (int i = 0; i < children; i++)
 			Make("seat" + i, 0, 2, 5, target);
@@ -55,6 +55,7 @@ public class CharacterTests : Room {
 		Assert.Equal(parent, character.transform.parent?.name);
 		Assert.Equal(sits, rend.sprite == sitting);
 		Assert.Equal(sortingOrder, rend.sortingOrder);
+		Assert.Equal(orderAfter, target.GetComponent<SpriteRenderer>().sortingOrder);
 		Wait(3);
 		Assert.Equal(y, Position(character).y, 2);
 	}
@@ -78,6 +79,7 @@ public class CharacterTests : Room {
 		GameObject detector = Make("metalDetector", 0, 2, 40, null, 2, 2);
 		AudioSource[] sounds = { detector.GetComponent<AudioSource>(), detector.AddComponent<AudioSource>() };
 		GameObject safe = Make("safe", 0, 2, 5, detector), alarm = Make("alarm", 0, 2, 5, detector);
+		safe.SetActive(false);
 		DropAt(0, 2);
 		Assert.True(safe.activeSelf && !alarm.activeSelf && sounds[1].isPlaying);
 		Make("danger", -6, -2, 5, character.gameObject);

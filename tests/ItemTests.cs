@@ -4,11 +4,12 @@ using Xunit;
 // Jobs 3 to 5 and 23 to 26: items dragged, spawned, poured, and the machines that take them.
 public class ItemTests : Room {
 	readonly Sprite item = new Sprite(), potato = new Sprite();
+	readonly AudioClip clip = new AudioClip();
 
 	// A spawner at x, y whose second sound is the item's.
 	spawnOnTouchClass Spawner(string name, float x, float y) {
 		spawnOnTouchClass spawner = Add<spawnOnTouchClass>(name, x, y, 20, gameGroup);
-		spawner.gameObject.AddComponent<AudioSource>();
+		spawner.gameObject.AddComponent<AudioSource>().clip = clip;
 		spawner.imageToUse = item;
 		spawner.additionalSpriteToPass = potato;
 		return spawner;
@@ -27,19 +28,29 @@ public class ItemTests : Room {
 	}
 
 	[Theory]
-	[InlineData("floorGroup", "GameGroup", 0.9f)]
-	[InlineData("leftHand", "arm", 0)]
-	[InlineData("bin", "bin", 1)]
-	[InlineData("fridgeDoor", "GameGroup", -1)]
-	[InlineData("counterBit", "GameGroup", -1)]
-	[InlineData("chair", "GameGroup", 1)]
-	public void FlowerLandsOnItsTargets(string name, string parent, float y) {
-		flowerClass flower = Add<flowerClass>("flower", 2, -1, 45, gameGroup);
+	[InlineData("floorGroup", "GameGroup", 0.9f, 45)]
+	[InlineData("leftHand", "arm", 0, 120)]
+	[InlineData("bin", "bin", 1, 45)]
+	[InlineData("fridgeDoor", "vase", -1, 44)]
+	[InlineData("counterBit", "vase", -1, 44)]
+	[InlineData("chair", "vase", 1, 120)]
+	public void FlowerLandsOnItsTargets(string name, string parent, float y, int order) {
+		flowerClass flower = Add<flowerClass>("flower", 2, -1, 44, new GameObject("vase"));
 		Make(name, 0, 0, 30, new GameObject("arm"), 2, 2);
 		Drag(2, -1, 0, 1);
 		Wait(1);
 		Assert.Equal(parent, flower.transform.parent.name);
 		Assert.Equal(y, Position(flower).y, 2);
+		Assert.Equal(order, flower.GetComponent<SpriteRenderer>().sortingOrder);
+	}
+
+	[Fact]
+	public void DropPassesOverItselfAndUnlistedObjects() {
+		flowerClass flower = Add<flowerClass>("bin", 2, 3, 45, gameGroup);
+		Make("chair", 0, -2, 60, null, 2, 2);
+		Drag(2, 3, 0, -1.5f);
+		Wait(1);
+		Assert.Equal(-1.6f, Position(flower).y, 2);
 	}
 
 	[Fact]
@@ -54,6 +65,8 @@ public class ItemTests : Room {
 		Wait(1);
 		Assert.Same(gameGroup.transform, spawned.transform.parent);
 		Assert.Equal(-1.1f, Position(spawned.transform).y, 2);
+		Assert.Equal(65, spawned.GetComponent<SpriteRenderer>().sortingOrder);
+		Assert.Same(clip, spawned.GetComponent<AudioSource>().clip);
 	}
 
 	[Fact]
@@ -81,6 +94,7 @@ public class ItemTests : Room {
 		Assert.Equal(new Vector3(0, 2), Position(cup.transform));
 		Move(5, 1.5f);
 		Up();
+		Assert.True(eating.isPlaying);
 		Assert.Same(empty, cup.GetComponent<SpriteRenderer>().sprite);
 		Wait(1);
 		Assert.Equal(new Vector3(0, 2), Position(cup.transform));
@@ -123,7 +137,7 @@ public class ItemTests : Room {
 		Down(-6, -3);
 		Wait(2);
 		Assert.Same(bag, spawned.GetComponent<SpriteRenderer>().sprite);
-		Assert.True(machine.GetComponent<AudioSource>().isPlaying);
+		Assert.True(machine.GetComponent<AudioSource>().isPlaying && text.activeSelf);
 		Wait(1);
 		Assert.False(spawned);
 		Assert.Equal("", weight.text);

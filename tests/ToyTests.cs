@@ -83,6 +83,8 @@ public class ToyTests : Room {
 		GameObject gum = GameObject.Find("gumBall(Clone)");
 		Assert.Contains(gum.GetComponent<SpriteRenderer>().sprite, gums);
 		Assert.Equal(new Vector3(0, 1.5f), Position(gum.transform));
+		Assert.Same(gameGroup.transform, gum.transform.parent);
+		Assert.True(dispenser.GetComponent<AudioSource>().isPlaying);
 		Assert.Equal(1, gum.transform.localScale.x);
 	}
 
