@@ -155,7 +155,9 @@ public class CharacterTests : Room {
 		Assert.True(!sound.isPlaying && lamps[6].activeSelf);
 		Assert.Equal(-1.4f, Position(character).y, 3);
 		Drag(0.53f, -1.4f, 4, -1);
+		Wait(1);
 		Assert.Same(floor.transform, character.transform.parent);
+		Assert.Equal(4, Position(character).x, 3);
 	}
 
 	[Fact]

@@ -149,7 +149,9 @@ public class ToyTests : Room {
 		Assert.True(Position(helicopter.transform).y > 5);
 		Assert.Equal(0.5f, helicopter.transform.localScale.x, 2);
 		Assert.True(body.GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(0, body.GetComponent<SpriteRenderer>().color.a);
 		Wait(16);
+		Assert.Equal(1, body.GetComponent<SpriteRenderer>().color.a);
 		Assert.Equal(0, Position(helicopter.transform).y, 2);
 		Assert.Equal(1, helicopter.transform.localScale.x, 2);
 		Assert.False(body.GetComponent<AudioSource>().isPlaying);
