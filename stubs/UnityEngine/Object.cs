@@ -15,9 +15,9 @@ namespace UnityEngine {
 		// False once destroyed, as in Unity.
 		public static implicit operator bool(Object o) { return o != null && !o.destroyed; }
 
-		public static void Destroy(Object obj) { World.pendingDestroy.Add((obj as Component)?.gameObject ?? (GameObject)obj); }
+		public static void Destroy(Object obj) { World.pendingDestroy.Add((GameObject)obj); }
 
-		public static void DontDestroyOnLoad(Object target) { ((target as Component)?.gameObject ?? (GameObject)target).kept = true; }
+		public static void DontDestroyOnLoad(Object target) { ((GameObject)target).kept = true; }
 
 		public static Object[] FindObjectsOfType(Type type) {
 			return World.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).Where(type.IsInstanceOfType).ToArray();
