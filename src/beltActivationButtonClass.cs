@@ -31,7 +31,7 @@ public class beltActivationButtonClass : MonoBehaviour, ITouchable {
 
     void Update() {
         if (belt.enabled == true) {
-            for(int i = 0; i < belt.transform.childCount; i++) {
+            for(int i = belt.transform.childCount - 1; i >= 0; i--) {//backwards, as a leaving item shifts the rest
                 GameObject tempObject = belt.transform.GetChild(i).gameObject;
                 Vector2 newPosition = tempObject.transform.localPosition;
                 newPosition.x += 0.1f;

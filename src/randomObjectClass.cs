@@ -15,7 +15,7 @@ public class randomObjectClass : MonoBehaviour, ITouchable {
 	private SpriteRenderer thisRend;
 	private GameObject gameGroup;
 
-	private int lastSorting;
+	private int lastSorting = 120; // a poured cup is taken at 120 with no TouchBegan
 
 	private bool mustFocus = true;
 	public bool MustFocus {

@@ -65,6 +65,8 @@ public class AdsTests : Room {
 	[InlineData(false, 0, "Video not completed(Vungle)")]
 	public void VunglePaysOnlyACompletedView(bool completed, int pay, string logged) {
 		VungleManager("a", "");
+		Host.Frame(0.02f);
+		Assert.EndsWith("adPlayableEvent: True(Vungle)", log.text);
 		Host.vungleCompletedView = completed;
 		VungleAds.ShowRewardedVideo(() => paid++);
 		Assert.Equal(pay, paid);

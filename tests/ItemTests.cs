@@ -98,6 +98,7 @@ public class ItemTests : Room {
 		Assert.Same(empty, cup.GetComponent<SpriteRenderer>().sprite);
 		Wait(1);
 		Assert.Equal(new Vector3(0, 2), Position(cup.transform));
+		Assert.Equal(120, cup.GetComponent<SpriteRenderer>().sortingOrder);
 	}
 
 	[Fact]
@@ -132,12 +133,14 @@ public class ItemTests : Room {
 		Drag(-6, 3, -3, 1);
 		GameObject spawned = Spawned();
 		Assert.Same(belt.transform, spawned.transform.parent);
+		GameObject second = Make("second", -3.9f, 1, 20, belt.gameObject), third = Make("third", -4.8f, 1, 20, belt.gameObject);
 		Wait(0.5f);
 		Assert.Equal(int.Parse(weight.text) >= 200 ? new Color(1, 0, 0) : new Color(0, 1, 0), weight.color);
 		Down(-6, -3);
 		Wait(2);
 		Assert.Same(bag, spawned.GetComponent<SpriteRenderer>().sprite);
 		Assert.True(machine.GetComponent<AudioSource>().isPlaying && text.activeSelf);
+		Assert.Equal(0.9f, Position(second.transform).x - Position(third.transform).x, 3);
 		Wait(1);
 		Assert.False(spawned);
 		Assert.Equal("", weight.text);

@@ -48,7 +48,8 @@ namespace UnityEngine {
 		public static void Move(Vector2 screenPoint) { Input.mousePosition = screenPoint; }
 		public static void Release() { finger = false; }
 
-		// One frame: the input edges, pending Starts, Updates, tweens, then destroys and scene loads.
+		// One frame: the input edges, pending Starts, Updates, tweens, Vungle's report, then destroys
+		// and scene loads.
 		public static void Frame(float seconds) {
 			Time.deltaTime = seconds;
 			Input.down = finger && !wasDown;

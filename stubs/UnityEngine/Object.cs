@@ -172,6 +172,7 @@ namespace UnityEngine {
 				if (m.started && running(m))
 					m.Send("Update");
 			LeanTween.update();
+			Vungle.update();
 			foreach (GameObject o in pendingDestroy.ToArray())
 				Remove(o);
 			pendingDestroy.Clear();

@@ -1,5 +1,6 @@
 // Stand-in for the Vungle SDK's Unity plug-in (global namespace): no network and no ad shown. An ad
-// "plays" at once: it starts, then finishes, completed as Host.vungleCompletedView says.
+// "plays" at once: it starts, then finishes, completed as Host.vungleCompletedView says. On the
+// frame after an init with an id, it says whether an ad can play.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -10,6 +11,7 @@ public class AdFinishedEventArgs {
 
 public static class Vungle {
 	static string androidAppId, iosAppId;
+	static bool playablePending;
 
 	public static event Action onAdStartedEvent;
 	public static event Action<AdFinishedEventArgs> onAdFinishedEvent;
@@ -18,6 +20,15 @@ public static class Vungle {
 	public static void init(string androidAppId, string iosAppId, string winAppId) {
 		Vungle.androidAppId = androidAppId;
 		Vungle.iosAppId = iosAppId;
+		playablePending = !string.IsNullOrEmpty(androidAppId) || !string.IsNullOrEmpty(iosAppId);
+	}
+
+	// Host.Frame calls this.
+	internal static void update() {
+		if (playablePending) {
+			playablePending = false;
+			adPlayableEvent?.Invoke(isAdvertAvailable());
+		}
 	}
 
 	// True once the id of the current platform is set.
