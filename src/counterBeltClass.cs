@@ -45,6 +45,9 @@ public class counterBeltClass : MonoBehaviour {
 				}
 			}
 			
+			// The belt ends on its normal sprite whichever way the last flip went.
+			if (animate <= 0.0f)
+				thisRend.sprite = norm;
 		}
 	}
 

@@ -13,7 +13,7 @@ public class fanRotateClass : MonoBehaviour, ITouchable {
     {
         touchController.FocusObject = null;
         LeanTween.cancel(this.gameObject);
-        LeanTween.rotateZ(this.gameObject, transform.rotation.z + 720,1).setEaseOutQuad().setOnComplete(fanEnded);
+        LeanTween.rotateZ(this.gameObject, transform.eulerAngles.z + 720,1).setEaseOutQuad().setOnComplete(fanEnded);
         GetComponent<AudioSource>().Play();
         return false;//don't want to grab focus
     }

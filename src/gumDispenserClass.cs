@@ -17,7 +17,7 @@ public class gumDispenserClass : MonoBehaviour, ITouchable
 		GetComponent<AudioSource>().Play();
 
 		LeanTween.cancel(gameObject);
-		float rot = transform.rotation.z;
+		float rot = transform.eulerAngles.z;
 
 		rot += 720;
 		

@@ -27,8 +27,9 @@ public class helicopterClass : MonoBehaviour, ITouchable {
 	public bool TouchBegan (Vector2 touchPosition)
 	{
 		// Update queues all the tweens on the next frame and then moves to done, so they are
-		// queued once per touch.
-		state = "prepare";
+		// queued once per flight: a touch while flying queues nothing more.
+		if (state == "waiting")
+			state = "prepare";
 
 		GetComponent<AudioSource> ().Play ();
 

@@ -76,11 +76,11 @@ public class mriAnimClass : MonoBehaviour {
 		{
 			sinTimer += 0.1f;
 			Vector2 titulo = light1.transform.localScale;
-			titulo.y = 1.0f + Mathf.Sin(timer) * 0.3f;
+			titulo.y = 1.0f + Mathf.Sin(sinTimer) * 0.3f;
 			light1.transform.localScale = titulo;
 
 			titulo = light1.transform.localScale;
-			titulo.y = 1.0f + Mathf.Cos(timer) * 0.3f;
+			titulo.y = 1.0f + Mathf.Cos(sinTimer) * 0.3f;
 			light2.transform.localScale = titulo;
 
 			timer += Time.deltaTime;

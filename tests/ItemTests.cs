@@ -176,9 +176,11 @@ public class ItemTests : Room {
 		Assert.Same(anim, beltRend.sprite);
 		Wait(0.1f);
 		Assert.Same(normal, beltRend.sprite);
+		Host.Frame(0.3f);
 		Wait(2);
 		Sprite last = beltRend.sprite;
 		Wait(0.5f);
 		Assert.Same(last, beltRend.sprite);
+		Assert.Same(normal, last);
 	}
 }

@@ -150,6 +150,7 @@ public class ToyTests : Room {
 		Assert.Equal(0.5f, helicopter.transform.localScale.x, 2);
 		Assert.True(body.GetComponent<AudioSource>().isPlaying);
 		Assert.Equal(0, body.GetComponent<SpriteRenderer>().color.a);
+		Tap(0, Position(body).y);
 		Wait(16);
 		Assert.Equal(1, body.GetComponent<SpriteRenderer>().color.a);
 		Assert.Equal(0, Position(helicopter.transform).y, 2);

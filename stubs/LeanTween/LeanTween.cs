@@ -36,7 +36,7 @@ public static class LeanTween {
 	// Degrees about z.
 	public static LTDescr rotateZ(GameObject gameObject, float to, float time) {
 		Transform t = gameObject.transform;
-		return add(gameObject, new Vector3(to, 0), time, () => new Vector3((float)(Math.Atan2(t.rotation.z, t.rotation.w) * 360 / Math.PI), 0),
+		return add(gameObject, new Vector3(to, 0), time, () => new Vector3(t.eulerAngles.z, 0),
 			v => t.rotation = Quaternion.Euler(0, 0, v.x));
 	}
 

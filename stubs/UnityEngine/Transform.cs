@@ -10,6 +10,8 @@ namespace UnityEngine {
 		public Vector3 localPosition { get; set; }
 		public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
 		public Quaternion rotation { get; set; } = new Quaternion(0, 0, 0, 1);
+		// The turn about z alone, in degrees from 0 to 360, as nothing here turns about x or y.
+		public Vector3 eulerAngles { get { float z = (float)(System.Math.Atan2(rotation.z, rotation.w) * 360 / System.Math.PI); return new Vector3(0, 0, z < 0 ? z + 360 : z); } }
 
 		internal Vector3 lossyScale { get { return parentTransform == null ? localScale : Times(parentTransform.lossyScale, localScale); } }
 
