@@ -103,17 +103,17 @@ public class characterClass : MonoBehaviour, ITouchable {
                 touchLocation.y -= 0.1f;
                 basePosition = touchLocation;//new base for going back
 
-                bool playingObject = false;
+                bool hasDanger = false;
                 for (int i = 0; i < transform.childCount;i++) {
                     if (transform.GetChild(i).name == "danger") {
-                        playingObject = true;
+                        hasDanger = true;
                         break;
                     }
                 }
 
                 AudioSource[] sources = tempObject.GetComponents<AudioSource>();
 
-                if (playingObject == true) {
+                if (hasDanger == true) {
                     tempObject.transform.GetChild(0).gameObject.SetActive(false);
                     tempObject.transform.GetChild(1).gameObject.SetActive(true);
                     sources[0].Play();

@@ -75,13 +75,13 @@ public class mriAnimClass : MonoBehaviour {
 		else if (state == "lights") 
 		{
 			sinTimer += 0.1f;
-			Vector2 titulo = light1.transform.localScale;
-			titulo.y = 1.0f + Mathf.Sin(sinTimer) * 0.3f;
-			light1.transform.localScale = titulo;
+			Vector2 lightScale = light1.transform.localScale;
+			lightScale.y = 1.0f + Mathf.Sin(sinTimer) * 0.3f;
+			light1.transform.localScale = lightScale;
 
-			titulo = light1.transform.localScale;
-			titulo.y = 1.0f + Mathf.Cos(sinTimer) * 0.3f;
-			light2.transform.localScale = titulo;
+			lightScale = light1.transform.localScale;
+			lightScale.y = 1.0f + Mathf.Cos(sinTimer) * 0.3f;
+			light2.transform.localScale = lightScale;
 
 			timer += Time.deltaTime;
 
@@ -94,7 +94,7 @@ public class mriAnimClass : MonoBehaviour {
 				LeanTween.alpha (light1, 0.0f, 0.1f);
 				LeanTween.alpha (light2, 0.0f, 0.1f);
 
-				LeanTween.moveLocal (character, (Vector2) new Vector2 (0.53f, -3.4f), 0.25f).setEaseOutQuad ();
+				LeanTween.moveLocal (character, new Vector2 (0.53f, -3.4f), 0.25f).setEaseOutQuad ();
 
 				character.GetComponent<BoxCollider2D> ().enabled = true;
 
