@@ -43,8 +43,7 @@ public class changeTextOnTouchClass : MonoBehaviour, ITouchable {
          changeText();
      }
      void changeText() {
-         string resultText = timeText[Random.Range(0,timeText.Length)] + "          " + cityText[Random.Range(0,cityText.Length)] + "          " + capText[Random.Range(0,capText.Length)];
-         thisMesh.text = resultText;
+         thisMesh.text = timeText[Random.Range(0,timeText.Length)] + "          " + cityText[Random.Range(0,cityText.Length)] + "          " + capText[Random.Range(0,capText.Length)];
          thisMesh.color = colors[Random.Range(0,colors.Length)];
      }
 }

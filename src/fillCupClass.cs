@@ -16,8 +16,7 @@ public class fillCupClass : MonoBehaviour, ITouchable {
     public bool TouchBegan(Vector2 touchPosition)
     {
         GameObject newObject = GameObject.Instantiate(prefab);
-        SpriteRenderer newRend = newObject.GetComponent<SpriteRenderer>();
-        newRend.sprite = newSprite;
+        newObject.GetComponent<SpriteRenderer>().sprite = newSprite;
         newObject.transform.parent = this.transform.parent;
         newObject.transform.localPosition = this.transform.localPosition;
         newObject.transform.localScale = new Vector2(1,1);

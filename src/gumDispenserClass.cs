@@ -17,11 +17,7 @@ public class gumDispenserClass : MonoBehaviour, ITouchable
 		GetComponent<AudioSource>().Play();
 
 		LeanTween.cancel(gameObject);
-		float rot = transform.eulerAngles.z;
-
-		rot += 720;
-		
-		LeanTween.rotateZ(gameObject, rot, 1f).setOnComplete(dropGumball);
+		LeanTween.rotateZ(gameObject, transform.eulerAngles.z + 720, 1f).setOnComplete(dropGumball);
 		touchController.FocusObject = null;
 		
 		return false;
@@ -46,8 +42,7 @@ public class gumDispenserClass : MonoBehaviour, ITouchable
 
 		gb.transform.parent = transform.parent;
 
-		SpriteRenderer sr = gb.GetComponent<SpriteRenderer>();
-		sr.sprite = gumSprite[Random.Range(0, gumSprite.Length)];
+		gb.GetComponent<SpriteRenderer>().sprite = gumSprite[Random.Range(0, gumSprite.Length)];
 
 		Vector2 newPos = transform.position;
 		gb.transform.position = newPos;

@@ -29,7 +29,7 @@ public class moveBackgroundArrowsClass : MonoBehaviour, ITouchable
 		screenLimitLeftTop = Camera.main.ScreenToWorldPoint(new Vector2(0, Screen.height));
 		screenLimitRightDown = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, 0));
 		
-		Vector2 newPos = (Vector2)BG.transform.position;
+		Vector2 newPos = BG.transform.position;
 
 		newPos.x = screenLimitLeftTop.x + bgRend.bounds.extents.x;
 		
