@@ -3,7 +3,7 @@ using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Jobs 31 to 34: the camera zoom, the logs window, and the two ad managers as a scene holds them.
+// The camera zoom, the logs window, and the two ad managers as a scene holds them.
 public class AdsTests : Room {
 	int paid;
 

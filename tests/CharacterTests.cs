@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 2 and the drop targets that it rests on; the rides of jobs 28 to 30.
+// A character dragged onto the drop targets, and the rides that it sits on.
 public class CharacterTests : Room {
 	readonly characterClass character;
 	readonly SpriteRenderer rend;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 3 to 5 and 23 to 26: items dragged, spawned, poured, and the machines that take them.
+// Items dragged, spawned, poured, and the machines that take them.
 public class ItemTests : Room {
 	readonly Sprite item = new Sprite(), potato = new Sprite();
 	readonly AudioClip clip = new AudioClip();

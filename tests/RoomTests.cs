@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Jobs 6 and 22: changing room through the ad, locked rooms and doors, and the gems.
+// Changing room through the ad, locked rooms and doors, and the gems.
 public class RoomTests : Room {
 	arrowChangeRoomClass Arrow(bool locked) {
 		arrowChangeRoomClass arrow = Add<arrowChangeRoomClass>("arrow", 8, 0);

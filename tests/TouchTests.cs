@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1, 10 and 19: the touch goes to the touchable on top, then moves and the release follow it.
+// The touch goes to the touchable on top, then moves and the release follow it.
 public class TouchTests : Room {
 	[Fact]
 	public void TapPlaysASound() {

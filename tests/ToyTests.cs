@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 7 to 9, 11 to 18, 20 and 21: the toys of a room, each played with a touch.
+// The toys of a room, each played with a touch.
 public class ToyTests : Room {
 	[Theory]
 	[InlineData(false, false, false, true)]
